@@ -15,6 +15,7 @@ namespace clfNavigatorUpdate_new
         public static string programName = "AI 스마트클래스";
         public static string programUpdatorName = "clfNavigatorUpdate.exe";
         public static string programExeNameTeacher = "clfNavigator.exe";
+        public static string programUpdateUrl = "http://127.0.0.1:8000/";
 
         //스마트 클래스
         static string programNameisClf = "AI 스마트클래스";
@@ -47,9 +48,9 @@ namespace clfNavigatorUpdate_new
         [STAThread]
         static void Main()
         {
-            // MainModule.FileName gives the full path of this process's executable, so this is the
+            // ExecutablePath is this updater's own file (under Mono too), so this is the
             // folder this updater was started from.
-            programPathTeacher = System.IO.Path.GetDirectoryName(System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName);
+            programPathTeacher = System.IO.Path.GetDirectoryName(Application.ExecutablePath);
 
             // Updater names are not copied here, so programUpdatorName keeps its default for
             // either choice.
