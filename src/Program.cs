@@ -26,7 +26,7 @@ namespace clfNavigatorUpdate_new
 
 
         //스마트
-        static string progrmaNameisSmart = "AI 스마트클래스";
+        static string programNameisSmart = "AI 스마트클래스";
         static string programUpdatorNameSmart = "AISmartclassUpdate.exe";
         static string programPathTeacherFIXSmart = @"C:\Program Files (x86)\AISmartclass";
         static string programExeNameTeacherSmart = "AISmartclass.exe"; //실행파일명
@@ -62,7 +62,7 @@ namespace clfNavigatorUpdate_new
             }
             else if(programNameSelect == 2)
             {
-                programName = progrmaNameisSmart;
+                programName = programNameisSmart;
                 programPathTeacherFIX = programPathTeacherFIXSmart;
                 programExeNameTeacher = programExeNameTeacherSmart;
             }
